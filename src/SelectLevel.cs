@@ -205,7 +205,7 @@ public class SelectLevel : MonoBehaviour {
                 LIcon[i].transform.GetChild(0).gameObject.SetActive(true);
 
                 LIcon[i].GetComponent<Button>().interactable = false;
-				vids[i].SetActive(false);
+				vids[i].SetActive(true);
             }
         }
     }

@@ -10,10 +10,8 @@ public class Setting : MonoBehaviour {
     public GameObject OffBtn;
     
 
-	// Use this for initialization
-	void Start () {
-	    // Runs only on first activation, so a volume change made elsewhere is not shown when the
-	    // page reopens.
+	// Runs each time the page is shown, so a volume change made elsewhere shows when it reopens.
+	void OnEnable () {
 	    if(AudioListener.volume==0)
 			{
 				OffBtn.SetActive(true);

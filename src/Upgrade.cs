@@ -544,12 +544,11 @@ public class Upgrade : MonoBehaviour
 
     #region Swipe next and back
     /// <summary>
-    /// The bound check tests below 1, but from 1 it still decrements to 0. That avoids an
-    /// out-of-range stat read only because the arrays have a slot 0.
+    /// Clamps at bike 1, so pressing again at 1 redraws the same bike.
     /// </summary>
     public void OnPrevBikeClick()
     {
-        if (selectedbike < 1)
+        if (selectedbike <= 1)
             selectedbike = 1;
         else
             selectedbike -= 1;
