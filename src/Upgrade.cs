@@ -638,13 +638,13 @@ public class Upgrade : MonoBehaviour
     private void sharedSecondBike()
     {
         UnlockBikeNo(2);
-        // Redraws bike 2 even if another bike is on screen, and selectedbike is not changed.
-        ConditionalBike(2);
+        // Redraws the bike on screen, which may have changed during the 3 seconds.
+        ConditionalBike(selectedbike);
     }
     private void sharedFourthBike()
     {
         UnlockBikeNo(4);
-        ConditionalBike(4);
+        ConditionalBike(selectedbike);
     }
     #endregion
 
