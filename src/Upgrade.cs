@@ -938,7 +938,7 @@ public class Upgrade : MonoBehaviour
         if (RPlayer.Instance)
             RPlayer.Instance.PlayClip1();
         // Stored as a zero-based index; nothing in this class reads it back.
-        cuurentWatchIndex = bno - 1;
+        currentWatchIndex = bno - 1;
 
     }
     public void checkVideoUnlockButtons()
@@ -946,7 +946,7 @@ public class Upgrade : MonoBehaviour
 
     }
 
-    int cuurentWatchIndex = 0;
+    int currentWatchIndex = 0;
 
     /// <summary>
     /// Returns true for locked. no must lie in 1..length of the stored string, or indexing throws.
