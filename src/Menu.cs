@@ -29,13 +29,13 @@ public class Menu : MonoBehaviour {
 			// Older saves held 20 or fewer lock flags; padding with five '0's brings a 20-char
 			// save to 25 levels, all new ones locked.
 			if(s.Length <= 20){
-				string LOCKKEY1 = string.Empty;
+				string paddedlocks = string.Empty;
 				for(int i=0; i < s.Length; i++)
 				{
-					LOCKKEY1 = LOCKKEY1 + s[i];
+					paddedlocks = paddedlocks + s[i];
 				}
-				LOCKKEY1 = LOCKKEY1 + "00000";
-				PlayerPrefs.SetString(LOCKKEY,LOCKKEY1);
+				paddedlocks = paddedlocks + "00000";
+				PlayerPrefs.SetString(LOCKKEY,paddedlocks);
 				
 				// The marker is written only when padding happened, so a save that was already 25
 				// long re-enters this block on every start.
