@@ -233,8 +233,7 @@ public class SelectLevel : MonoBehaviour {
                 s1 = s1 + s[i];
             
         }
-        s = s1;
-        PlayerPrefs.SetString(LOCKKEY, s);
+        PlayerPrefs.SetString(LOCKKEY, s1);
     }
 	
 	public void SetUnlockLevel(int lno)
@@ -249,8 +248,7 @@ public class SelectLevel : MonoBehaviour {
                 s1 = s1 + s[i];
             
         }
-        s = s1;
-        PlayerPrefs.SetString(LOCKKEY, s);
+        PlayerPrefs.SetString(LOCKKEY, s1);
     }
 
 	public void OnBackClick () {
